@@ -60,17 +60,17 @@ namespace WpfApp3
             }
         }
         /// <summary>
-        /// Lists this student's visits to one room across every date, one line each. Visits at 9:00
+        /// Lists this student's visits to one room on the given date, one line each. Visits at 9:00
         /// with status 0 and 9:40 with status 1 give "9:00(Вошел)\n9:40(Вышел)\n" (time format
         /// follows the culture).
         /// </summary>
-        public string GetTimeVisit(int Audience)
+        public string GetTimeVisit(int Audience, DateTime date)
         {
             string result = "";
             List<Visit> p = new Methods().ReturnVisits();
             foreach(Visit v in p)
             {
-                if(v.Audience == Audience && v.IpUser == fName)
+                if(v.Audience == Audience && v.IpUser == fName && v.Date == date)
                 {
                     
                     result += v.Time.ToShortTimeString();
@@ -84,27 +84,27 @@ namespace WpfApp3
         }
         /// <summary>
         /// Clear, then Fill, then Info: boxes are emptied and renamed for the floor before times
-        /// are written. SelectedDate.Value throws if no date is picked.
+        /// are written. With no date picked Info is skipped; the time part of the date is dropped.
         /// </summary>
         private void btnFirst_Click(object sender, RoutedEventArgs e)
         {
             Clear();
             Fill(1);
-            Info(dpDate.SelectedDate.Value);
+            if (dpDate.SelectedDate != null) Info(dpDate.SelectedDate.Value.Date);
         }
 
         private void btnSecond_Click(object sender, RoutedEventArgs e)
         {
             Clear();
             Fill(2);
-            Info(dpDate.SelectedDate.Value);
+            if (dpDate.SelectedDate != null) Info(dpDate.SelectedDate.Value.Date);
         }
 
         private void btnThird_Click(object sender, RoutedEventArgs e)
         {
             Clear();
             Fill(3);
-            Info(dpDate.SelectedDate.Value);
+            if (dpDate.SelectedDate != null) Info(dpDate.SelectedDate.Value.Date);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace WpfApp3
             if (students != null)
             {
                 fName = students.ipStudent;
-                Info(dpDate.SelectedDate.Value);
+                if (dpDate.SelectedDate != null) Info(dpDate.SelectedDate.Value.Date);
             }
         }
         public void Info(DateTime dateTime)
@@ -196,8 +196,7 @@ namespace WpfApp3
                                 p.Document.Blocks.Clear();
                                 if (g.Date == dateTime)
                                 {
-                                    p.AppendText(GetTimeVisit(g.Audience));
-                                    grid.Children.Add(p);
+                                    p.AppendText(GetTimeVisit(g.Audience, dateTime));
                                 }
                             }
                         }
@@ -277,15 +276,17 @@ namespace WpfApp3
 
         private void dpDate_SelectedDateChanged(object sender, SelectionChangedEventArgs e)
         {
+            // Clears first so the previous date's times and green buttons don't remain.
+            Clear();
             if (dpDate.SelectedDate == null) return;
             // The date is passed at midnight, to match Info's equality test against Visit.Date.
             Info(dpDate.SelectedDate.Value.Date);
         }
         private void btnReport_Click(object sender, RoutedEventArgs e)
         {
-            // fName is still "non" until a student is selected; Report looks the student up by
-            // this value.
-            NavigationService.Navigate(new Report(fName));
+            // The button sits in a list row, so its DataContext is that row's student; clicking it
+            // does not select the row.
+            NavigationService.Navigate(new Report(((Students)((Button)sender).DataContext).ipStudent));
 
         }
     }

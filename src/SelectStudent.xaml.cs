@@ -26,7 +26,7 @@ namespace WpfApp3
             // SelectedItem is null when the selection is cleared, so only a real pick navigates.
             if (students != null)
             {
-                NavigationService.Navigate(new FirstStage());
+                NavigationService.Navigate(new Report(students.ipStudent));
             }
         }
     }
