@@ -17,7 +17,7 @@ namespace WpfApp3
         /// <summary>
         /// "non" means no student is chosen yet; Info returns early on it.
         /// </summary>
-        string fName = "non";
+        string ipStudent = "non";
         /// <summary>
         /// Field initializers run before the constructor body, so this download happens before
         /// InitializeComponent.
@@ -33,7 +33,7 @@ namespace WpfApp3
             Student.ItemsSource = students;
             this.DataContext = this;
             // This raises dpDate_SelectedDateChanged and so Info, which does nothing yet because
-            // fName is still "non".
+            // ipStudent is still "non".
             dpDate.SelectedDate = DateTime.Now;
             Check();
         }
@@ -70,7 +70,7 @@ namespace WpfApp3
             List<Visit> p = new Methods().ReturnVisits();
             foreach(Visit v in p)
             {
-                if(v.Audience == Audience && v.IpUser == fName && v.Date == date)
+                if(v.Audience == Audience && v.IpUser == ipStudent && v.Date == date)
                 {
                     
                     result += v.Time.ToShortTimeString();
@@ -164,14 +164,14 @@ namespace WpfApp3
             Students students = (Students)Student.SelectedItem;
             if (students != null)
             {
-                fName = students.ipStudent;
+                ipStudent = students.ipStudent;
                 if (dpDate.SelectedDate != null) Info(dpDate.SelectedDate.Value.Date);
             }
         }
         public void Info(DateTime dateTime)
         {
-            if (fName == "non") return;
-            List<Visit> visits = new Methods().ReturnVisits().Where(p => p.IpUser == fName).ToList();
+            if (ipStudent == "non") return;
+            List<Visit> visits = new Methods().ReturnVisits().Where(p => p.IpUser == ipStudent).ToList();
             visits = visits.Where(d => d.Date == dateTime).ToList();
             foreach (Visit v in visits)
             {

@@ -15,10 +15,10 @@ namespace WpfApp3
         /// <summary>
         /// Holds the student's ipStudent; the export selects visits by this value.
         /// </summary>
-        public string Gip = "";
+        public string ipStudent = "";
         public Report(string ip)
         {
-            Gip = ip;
+            ipStudent = ip;
             InitializeComponent();
             // Takes the first student whose ipStudent equals ip. If none matches, indexing [0] on
             // the empty list throws ArgumentOutOfRangeException.
@@ -44,7 +44,7 @@ namespace WpfApp3
             sheet.Range[1, 1, 1, 5].Style = cellStyle;
             // Data rows start at 2, directly under the headers.
             int Count = 2;
-            foreach (Visit visit in new Methods().ReturnVisits().Where(v => v.IpUser == Gip))
+            foreach (Visit visit in new Methods().ReturnVisits().Where(v => v.IpUser == ipStudent))
             {
                 sheet.Range[Count, 1].Value = lName.Content.ToString();
                 sheet.Range[Count, 2].Value = visit.Audience.ToString();
