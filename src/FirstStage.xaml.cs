@@ -161,10 +161,10 @@ namespace WpfApp3
         {
             // Clears first so the previous student's times and green buttons don't remain.
             Clear();
-            Students students = (Students)Student.SelectedItem;
-            if (students != null)
+            Students student = (Students)Student.SelectedItem;
+            if (student != null)
             {
-                ipStudent = students.ipStudent;
+                ipStudent = student.ipStudent;
                 if (dpDate.SelectedDate != null) Info(dpDate.SelectedDate.Value.Date);
             }
         }

@@ -22,11 +22,11 @@ namespace WpfApp3
 
         private void Student_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Students students = (Students)Student.SelectedItem;
+            Students student = (Students)Student.SelectedItem;
             // SelectedItem is null when the selection is cleared, so only a real pick navigates.
-            if (students != null)
+            if (student != null)
             {
-                NavigationService.Navigate(new Report(students.ipStudent));
+                NavigationService.Navigate(new Report(student.ipStudent));
             }
         }
     }
