@@ -45,7 +45,6 @@ namespace WpfApp3
         {
             foreach (Students s1 in Student.Items)
             {
-                List<Students> students = new Methods().ReturnStudents();
                 List<Visit> visits = new Methods().ReturnVisits();
                 foreach (Students s in Student.Items)
                 {
@@ -245,7 +244,6 @@ namespace WpfApp3
         {
             try
             {
-                List<Group> group = new Methods().ReturnGroups();
                 // Position p in the combo is taken as IdGroup p + 1. Index -1 gives id 0; with no
                 // match, [0] throws and the catch leaves the list as it was.
                 string Title = new Methods().ReturnGroups().Where(g => g.IdGroup == cbGroups.SelectedIndex + 1).ToList()[0].Title;

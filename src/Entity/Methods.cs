@@ -23,8 +23,7 @@ namespace WpfApp3.Entity
             client.Encoding = Encoding.UTF8;
             client.Headers["User-Agent"] = "Mozilla/5.0";
             string json = client.DownloadString("http://attendance.example/GetRequests.php");
-            List<Requests> data = (List<Requests>)JsonConvert.DeserializeObject(json, typeof(List<Requests>));
-            return data;
+            return JsonConvert.DeserializeObject<List<Requests>>(json);
         }
 
         //Посещения
@@ -36,8 +35,7 @@ namespace WpfApp3.Entity
             client.Headers["User-Agent"] = "Mozilla/5.0";
             string json = client.DownloadString("http://attendance.example/GetVisits.php");
             //Десериализация объектов Visit
-            List<Visit> data = (List<Visit>)JsonConvert.DeserializeObject(json, typeof(List<Visit>));
-            return data;
+            return JsonConvert.DeserializeObject<List<Visit>>(json);
         }
 
         //Группы
@@ -49,8 +47,7 @@ namespace WpfApp3.Entity
             client.Headers["User-Agent"] = "Mozilla/5.0";
             string json = client.DownloadString("http://attendance.example/GetGroups.php");
             //Десериализация объектов Group
-            List<Group> data = (List<Group>)JsonConvert.DeserializeObject(json, typeof(List<Group>));
-            return data;
+            return JsonConvert.DeserializeObject<List<Group>>(json);
         }
 
         //Студенты
@@ -62,8 +59,7 @@ namespace WpfApp3.Entity
             client.Headers["User-Agent"] = "Mozilla/5.0";
             string json = client.DownloadString("http://attendance.example/GetStudents.php");
             //Десериализация объектов Students
-            List<Students> data = (List<Students>)JsonConvert.DeserializeObject(json, typeof(List<Students>));
-            return data;
+            return JsonConvert.DeserializeObject<List<Students>>(json);
         }
     }
 }
