@@ -32,7 +32,7 @@ namespace WpfApp3
             Workbook workbook = new Workbook();
             Worksheet sheet = workbook.Worksheets[0];
             //Заполнение заголовков
-            for (int i = 1; i < 6; i++)
+            for (int i = 1; i <= Title.Length; i++)
             {
                 // Spire ranges are 1-based, so column i takes Title[i - 1]; columns 1..5 get the
                 // five headers.
@@ -41,7 +41,7 @@ namespace WpfApp3
             CellStyle cellStyle = workbook.Styles.Add("newStyle");
             cellStyle.Font.IsBold = true;
             // Bolds only the header row, row 1 across columns 1 to 5.
-            sheet.Range[1, 1, 1, 5].Style = cellStyle;
+            sheet.Range[1, 1, 1, Title.Length].Style = cellStyle;
             // Data rows start at 2, directly under the headers.
             int Count = 2;
             foreach (Visit visit in new Methods().ReturnVisits().Where(v => v.IpUser == ipStudent))
